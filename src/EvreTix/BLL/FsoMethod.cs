@@ -1,0 +1,15 @@
+using System.IO;
+using EvreTix.Common;
+
+namespace EvreTix.BLL
+{
+    /// <summary>
+    /// Selects whether folders, files or both are listed.
+    /// </summary>
+    public enum FsoMethod
+    {
+        Folder,
+        File,
+        All
+    }
+}
