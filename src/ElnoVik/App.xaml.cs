@@ -1,6 +1,5 @@
 using System.Windows;
 using EvreTix.BLL;
-using EvreTix.Common;
 
 namespace ElnoVik
 {

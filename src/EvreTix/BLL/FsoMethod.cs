@@ -1,5 +1,4 @@
 using System.IO;
-using EvreTix.Common;
 
 namespace EvreTix.BLL
 {
