@@ -42,5 +42,25 @@ namespace FontManage.Tests
             Assert.Equal(2, FileSystemObject.GetDirectoryInfos(dir, FsoMethod.All).Rows.Count);
             Assert.Empty(FileSystemObject.GetDirectoryInfos(Path.Combine(dir, "none"), FsoMethod.All).Rows);
         }
+
+        [Fact]
+        public void InstallFont_CopiesTheFileIntoWinFontDir()
+        {
+            B_Font.WinFontDir = NewDir() + Path.DirectorySeparatorChar;
+            string src = Path.Combine(NewDir(), "A.ttf");
+            File.WriteAllText(src, "a");
+            string err = "";
+
+            Assert.True(B_Font.InstallFont(src, ref err));
+            Assert.Equal("a", File.ReadAllText(B_Font.WinFontDir + "A.ttf"));
+
+            File.WriteAllText(src, "new");
+            Assert.True(B_Font.InstallFont(src, ref err));
+            Assert.Equal("a", File.ReadAllText(B_Font.WinFontDir + "A.ttf"));
+
+            string missing = src + ".none";
+            Assert.False(B_Font.InstallFont(missing, ref err));
+            Assert.Equal(missing + ",字体文件不存在", err);
+        }
     }
 }
