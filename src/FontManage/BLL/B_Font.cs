@@ -146,6 +146,7 @@ namespace FontManage.BLL
         }
         public static void DelToList(string fontName)
         {
+            CacheCenter.allFontList.RemoveAll(p => p.Name.Equals(fontName));
         }
     }
 }
