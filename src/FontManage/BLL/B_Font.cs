@@ -103,17 +103,16 @@ namespace FontManage.BLL
             {
                 if (File.Exists(f))
                 {
+                    // A loaded font's file is in use, so the font is unregistered before the delete.
+                    RemoveFontResource(f);
                     try
                     {
                         File.Delete(f);
                     }
-                    catch (UnauthorizedAccessException ex)
+                    catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                     {
                         MessageBox.Show("字体文件正在使用或缺少权限," + ex.Message);
                     }
-                    // Runs even when the delete failed, so the font is unregistered for this
-                    // session while its file may remain.
-                    RemoveFontResource(f);
                 }
             }
         }
