@@ -82,13 +82,13 @@ namespace FontManage.BLL
             if (File.Exists(tofpath) == false)
             {
                 File.Copy(fpath, tofpath);
-                int ff = AddFontResource(tofpath);
+                AddFontResource(tofpath);
                 // Broadcasts message 0x001D to every top-level window (handle 0xFFFF) so running
                 // programs reload their font lists.
-                int r = SendMessage(0xffff, 0x001d, 0, 0);
+                SendMessage(0xffff, 0x001d, 0, 0);
                 // Writes the registry-style entry "name(TrueType)" under the fonts section, so the
                 // font survives a restart.
-                ff = WriteProfileString("fonts", fontName + "(TrueType)", fname);
+                WriteProfileString("fonts", fontName + "(TrueType)", fname);
             }
             return true;
         }
